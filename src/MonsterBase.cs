@@ -125,7 +125,7 @@ public class MonsterBase : ObstacleBase
         rotateDirect = transform.forward;
         while (flytime > 0)
         {
-            if (GameData.Instance.IsPause)
+            while (GameData.Instance.IsPause)
                 yield return null;
             flytime -= Time.deltaTime;
             transform.position += attackDirect * attackSpeed * Time.deltaTime;
