@@ -20,8 +20,7 @@ public class GuideStepData : IData
     public int GetTestID(int id)
     {
         // Reads TextID by row id, not by level and step.
-        string dataStr = GetProperty("TextID", id);
-        return int.Parse(dataStr);
+        return int.Parse(GetProperty("TextID", id));
     }
 
     /// <summary>
@@ -33,9 +32,9 @@ public class GuideStepData : IData
         // The first row whose Level equals id wins, and 0 means the level has no guide.
         for (int i = 1; i <= number; ++i)
         {
-            if (id == int.Parse(GetProperty("Level", i).ToString()))
+            if (id == int.Parse(GetProperty("Level", i)))
             {
-                return int.Parse(GetProperty("MaxStep", i).ToString());
+                return int.Parse(GetProperty("MaxStep", i));
             }
         }
 
@@ -48,11 +47,11 @@ public class GuideStepData : IData
         for (int i = 1; i <= number; ++i)
         {
             // Both Level and Step must match, and 0 is returned when no row does.
-            if (level == int.Parse(GetProperty("Level", i).ToString())
-                && step == int.Parse(GetProperty("Step", i).ToString())
+            if (level == int.Parse(GetProperty("Level", i))
+                && step == int.Parse(GetProperty("Step", i))
                 )
             {
-                return int.Parse(GetProperty("TextID", i).ToString());
+                return int.Parse(GetProperty("TextID", i));
             }
         }
 
@@ -70,7 +69,7 @@ public class GuideStepData : IData
         int maxValue = 1;
         for (int i = 1; i <= number; ++i)
         {
-            int value = int.Parse(GetProperty("Level", i).ToString());
+            int value = int.Parse(GetProperty("Level", i));
             if (maxValue < value)
             {
                 maxValue = value;

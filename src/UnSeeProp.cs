@@ -58,8 +58,7 @@ public class UnSeeProp : PropBase
         if (!isChanged && Vector3.Distance(SingletonBase<BossManager>.Instance.deadBigBoss.transform.position, selfTran.position) < 8)       //当 Boss 在该物体的附近时执行
         {
             isChanged = true;               //置为 true 表示只变身一次
-            string name = propType.ToString();
-            Transform prop = itemPool.Spawn(name);
+            Transform prop = itemPool.Spawn(propType.ToString());
             // The item takes this prop's parent and place, and joins the section's list so it
             // moves with the section.
             prop.parent = selfTran.parent;
