@@ -10,7 +10,7 @@ for (int id = 1; id <= levels.GetDataRow(); id++)
 }
 Console.WriteLine($"Icon of level 2: {levels.GetIconNameByLevel(2)}, of level 9 (no row): {levels.GetIconNameByLevel(9)}");
 GuideStepData guide = GuideStepData.Instance;
-Console.WriteLine($"Guide text 1-2: {guide.GetTextID(1, 2)}, 2-1: {guide.GetTextID(2, 1)}; max step 1: {guide.GetMaxStep(1)}, 2: {guide.GetMaxStep(2)}; max level {guide.GetMaxGuideLeve()}; row 4 text {guide.GetTestID(4)}");
+Console.WriteLine($"Guide text 1-2: {guide.GetTextID(1, 2)}, 2-1: {guide.GetTextID(2, 1)}; max step 1: {guide.GetMaxStep(1)}, 2: {guide.GetMaxStep(2)}; max level {guide.GetMaxGuideLevel()}; row 4 text {guide.GetTextID(4)}");
 ItemData items = ItemData.Instance;
 for (int id = 1; id <= items.GetDataRow(); id++)
 {

@@ -17,7 +17,7 @@ public class GuideStepData : IData
         }
     }
 
-    public int GetTestID(int id)
+    public int GetTextID(int id)
     {
         // Reads TextID by row id, not by level and step.
         return int.Parse(GetProperty("TextID", id));
@@ -61,7 +61,7 @@ public class GuideStepData : IData
     /// <summary>
     /// 获取最大的关卡ID
     /// </summary>
-    public int GetMaxGuideLeve()
+    public int GetMaxGuideLevel()
     {
         int number = GetDataRow();
         // Starting at 1 keeps the result at least 1, so levels {3, 1, 5} give 5 and an empty table

@@ -24,7 +24,7 @@ public class ObstacleBase : PropBase
     public virtual void BeAttackedAnimation()
     {
         DropItem();
-        PlayeHitParticle();
+        PlayHitParticle();
         PlayHitObsAction();
     }
 
@@ -50,7 +50,7 @@ public class ObstacleBase : PropBase
         }
     }
 
-    protected void PlayeHitParticle()
+    protected void PlayHitParticle()
     {
         SceneParticleController.Instance.PlayParticle("FX_hit01", transform.position);
     }

@@ -46,7 +46,7 @@ public class TalkBianFuObs : MonsterBase
         StopCoroutine("MoveForward");
         StopCoroutine("MovingItem");
         this.DropItem();
-        PlayeHitParticle();
+        PlayHitParticle();
         monsterAnimator.HitScreen();
         StartCoroutine("IEHitScreen");
     }

@@ -25,7 +25,7 @@ public class TableTests
         GuideStepData guide = GuideStepData.Instance;
         Assert.Equal((102, 0), (guide.GetTextID(1, 2), guide.GetTextID(2, 1)));
         Assert.Equal((3, 0), (guide.GetMaxStep(1), guide.GetMaxStep(2)));
-        Assert.Equal((3, 301), (guide.GetMaxGuideLeve(), guide.GetTestID(4)));
+        Assert.Equal((3, 301), (guide.GetMaxGuideLevel(), guide.GetTextID(4)));
     }
 
     [Fact]
