@@ -1,4 +1,4 @@
-// The start: does the engine's part and prints what the game computed.
+// Does the engine's part and prints what the game computed.
 using System;
 using System.Linq;
 using UnityEngine;
